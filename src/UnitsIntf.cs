@@ -120,7 +120,7 @@ namespace AlsaRel
         LBS_S,
         LBS_H,
 
-        M3_S = 0,
+        M3_S,
         M3_M,
         M3_H,
         SM3_H,
@@ -160,7 +160,7 @@ namespace AlsaRel
     [ComVisible(true)]
     public enum UOMVolumeFlow
     {
-        M3_S = 0,
+        M3_S = 6,
         M3_M,
         M3_H,
         SM3_H,

@@ -31,7 +31,9 @@ namespace AlsaRel
         {"kpaa", UOMPressure.KPA_A}, {"kpag", UOMPressure.KPA_G},
         {"mpaa", UOMPressure.MPA_A}, {"mpag", UOMPressure.MPA_G},
         {"kg/cm2a", UOMPressure.KGCM2_A}, {"kg/cm2g", UOMPressure.KGCM2_G},
-        {"psia", UOMPressure.PSI_A}, {"psig", UOMPressure.PSI_G} };
+        {"psia", UOMPressure.PSI_A}, {"psig", UOMPressure.PSI_G},
+        {"bar", UOMPressure.BAR}, {"kgf/cm2", UOMPressure.KGFCM2}, {"kpa", UOMPressure.KPA},
+        {"mpa", UOMPressure.MPA}, {"kg/cm2", UOMPressure.KGCM2}, {"psi", UOMPressure.PSI} };
         public static UOMPressure GetPressureUnits(string s)
         {
             UOMPressure uomout;
@@ -619,7 +621,18 @@ namespace AlsaRel
 
         internal static double ConvertDensityAtCondition(double rhoIn, UOMDensity uomIn, double tempIn, UOMTemperature uomTemp, double pressIn, UOMPressure uomPress, UOMDensity uomOut)
         {
-            return double.NaN;
+            //rhoIn is the density at standard conditions: 1.01325 bar a and 15 degC
+            double rhokgm3 = ConvertDensity(rhoIn, uomIn, UOMDensity.KG_M3);
+            if (double.IsNaN(rhokgm3) || rhokgm3 < 0.0)
+                return double.NaN;
+            double tempdegk = ConvertTemperature(tempIn, uomTemp, UOMTemperature.DEG_K);
+            if (double.IsNaN(tempdegk) || tempdegk < 0.0)
+                return double.NaN;
+            double pressbara = ConvertPressure(pressIn, uomPress, UOMPressure.BAR_A);
+            if (double.IsNaN(pressbara) || pressbara < 0.0)
+                return double.NaN;
+
+            return ConvertDensity(rhokgm3 * (pressbara / 1.01325) * (288.15 / tempdegk), UOMDensity.KG_M3, uomOut);
         }
 
         internal static bool ConvertDensityAtCondition(double rhoIn, string uomIn, double tempIn, string uomTemp, double pressIn, string uomPress, string uomOut, ref double rhoOut)
@@ -770,6 +783,26 @@ namespace AlsaRel
                 case UOMFlow.LBS_H:
                     flowkgs = flowIn / (2.20462 * 3600.0);
                     break;
+                case UOMFlow.M3_S:
+                    flowkgs = flowIn * rhokgm3;
+                    break;
+                case UOMFlow.M3_M:
+                    flowkgs = flowIn * rhokgm3 / 60.0;
+                    break;
+                case UOMFlow.M3_H:
+                case UOMFlow.SM3_H:
+                case UOMFlow.NM3_H:
+                    flowkgs = flowIn * rhokgm3 / 3600.0;
+                    break;
+                case UOMFlow.LITER_S:
+                    flowkgs = flowIn * rhokgm3 / 1000.0;
+                    break;
+                case UOMFlow.LITER_M:
+                    flowkgs = flowIn * rhokgm3 / (1000.0 * 60.0);
+                    break;
+                case UOMFlow.LITER_H:
+                    flowkgs = flowIn * rhokgm3 / (1000.0 * 3600.0);
+                    break;
                 case UOMFlow.FT3_M:
                 case UOMFlow.SCFM:
                     flowkgs = flowIn * rhokgm3 / (35.3147 * 60.0);
@@ -821,39 +854,73 @@ namespace AlsaRel
                     flow = flowkgs * 3600.0;
                     break;
                 case UOMFlow.TON_H:
-                    return double.NaN;
+                    flow = flowkgs * 3600.0 / 1000.0;
+                    break;
                 case UOMFlow.TON_D:
-                    return double.NaN;
+                    flow = flowkgs * (24.0 * 3600.0) / 1000.0;
+                    break;
                 case UOMFlow.LBS_S:
-                    return double.NaN;
+                    flow = flowkgs * 2.20462;
+                    break;
                 case UOMFlow.LBS_H:
-                    return double.NaN;
+                    flow = flowkgs * (2.20462 * 3600.0);
+                    break;
+                case UOMFlow.M3_S:
+                    flow = flowkgs / rhokgm3;
+                    break;
+                case UOMFlow.M3_M:
+                    flow = flowkgs * 60.0 / rhokgm3;
+                    break;
+                case UOMFlow.M3_H:
+                case UOMFlow.SM3_H:
+                case UOMFlow.NM3_H:
+                    flow = flowkgs * 3600.0 / rhokgm3;
+                    break;
+                case UOMFlow.LITER_S:
+                    flow = flowkgs * 1000.0 / rhokgm3;
+                    break;
+                case UOMFlow.LITER_M:
+                    flow = flowkgs * (1000.0 * 60.0) / rhokgm3;
+                    break;
+                case UOMFlow.LITER_H:
+                    flow = flowkgs * (1000.0 * 3600.0) / rhokgm3;
+                    break;
                 case UOMFlow.FT3_M:
                 case UOMFlow.SCFM:
-                    return double.NaN;
+                    flow = flowkgs * (35.3147 * 60.0) / rhokgm3;
+                    break;
                 case UOMFlow.FT3_H:
                 case UOMFlow.SCFH:
-                    return double.NaN;
+                    flow = flowkgs * (35.3147 * 3600.0) / rhokgm3;
+                    break;
                 case UOMFlow.SCFD:
-                    return double.NaN;
+                    flow = flowkgs * (35.3147 * 86400.0) / rhokgm3;
+                    break;
                 case UOMFlow.M_SCFH:
-                    return double.NaN;
+                    flow = flowkgs * (35.3147 * 3600.0) / (rhokgm3 * 1000);
+                    break;
                 case UOMFlow.M_SCFD:
-                    return double.NaN;
+                    flow = flowkgs * (35.3147 * 86400.0) / (rhokgm3 * 1000);
+                    break;
                 case UOMFlow.MM_SCFH:
-                    return double.NaN;
+                    flow = flowkgs * (35.3147 * 3600.0) / (rhokgm3 * 1000000);
+                    break;
                 case UOMFlow.MM_SCFD:
-                    return double.NaN;
+                    flow = flowkgs * (35.3147 * 86400.0) / (rhokgm3 * 1000000);
+                    break;
                 case UOMFlow.ACFM:
                     return double.NaN;
                 case UOMFlow.ACFH:
                     return double.NaN;
                 case UOMFlow.GPM:
-                    return double.NaN;
+                    flow = flowkgs * (264.172 * 60.0) / rhokgm3;
+                    break;
                 case UOMFlow.BBL_H:
-                    return double.NaN;
+                    flow = flowkgs * (264.172 * 3600.0) / (rhokgm3 * 42.0);
+                    break;
                 case UOMFlow.BBL_D:
-                    return double.NaN;
+                    flow = flowkgs * (264.172 * 86400.0) / (rhokgm3 * 42.0);
+                    break;
                 default:
                     flow = double.NaN;
                     break;
@@ -891,14 +958,27 @@ namespace AlsaRel
             if (double.IsNaN(pressbara) || pressbara < 0.0)
                 return double.NaN;
 
+            //actual density for actual cubic feet, normal density (0 degC, 1.01325 bar a) for normal cubic metres
+            double rhoactual = ConvertDensityAtCondition(rhokgm3, UOMDensity.KG_M3, tempIn, uomTemp, pressIn, uomPress, UOMDensity.KG_M3) / zIn;
+            double rhonormal = ConvertDensityAtCondition(rhokgm3, UOMDensity.KG_M3, 0.0, UOMTemperature.DEG_C, 1.01325, UOMPressure.BAR_A, UOMDensity.KG_M3);
+
             double flowkgs;
             switch (uomIn)
             {
                 case UOMFlow.KG_S:
                     flowkgs = flowIn;
                     break;
+                case UOMFlow.NM3_H:
+                    flowkgs = flowIn * rhonormal / 3600.0;
+                    break;
+                case UOMFlow.ACFM:
+                    flowkgs = flowIn * rhoactual / (35.3147 * 60.0);
+                    break;
+                case UOMFlow.ACFH:
+                    flowkgs = flowIn * rhoactual / (35.3147 * 3600.0);
+                    break;
                 default:
-                    flowkgs = double.NaN;
+                    flowkgs = ConvertLiquidFlowRate(flowIn, uomIn, rhokgm3, UOMDensity.KG_M3, UOMFlow.KG_S);
                     break;
             }
 
@@ -908,8 +988,17 @@ namespace AlsaRel
                 case UOMFlow.KG_S:
                     flow = flowkgs;
                     break;
+                case UOMFlow.NM3_H:
+                    flow = flowkgs * 3600.0 / rhonormal;
+                    break;
+                case UOMFlow.ACFM:
+                    flow = flowkgs * (35.3147 * 60.0) / rhoactual;
+                    break;
+                case UOMFlow.ACFH:
+                    flow = flowkgs * (35.3147 * 3600.0) / rhoactual;
+                    break;
                 default:
-                    flow = double.NaN;
+                    flow = ConvertLiquidFlowRate(flowkgs, UOMFlow.KG_S, rhokgm3, UOMDensity.KG_M3, uomOut);
                     break;
             }
 

@@ -1,6 +1,4 @@
 using System;
-using System.Apollo.Common;
-using System.Apollo.ConvertToCPP;
 using System.Runtime.InteropServices;
 
 namespace AlsaRel
