@@ -475,36 +475,42 @@ namespace AlsaRel
                     oPress = pressIn;
                     break;
                 case UOMPressure.BAR_G:
+                case UOMPressure.BAR:
                     oPress = pressIn + 1.01325;
                     break;
                 case UOMPressure.KGFCM2_A:
                     oPress = pressIn / 1.01972;
                     break;
                 case UOMPressure.KGFCM2_G:
+                case UOMPressure.KGFCM2:
                     oPress = pressIn / 1.01972 + 1.01325;
                     break;
                 case UOMPressure.KPA_A:
                     oPress = pressIn / 100.0;
                     break;
                 case UOMPressure.KPA_G:
+                case UOMPressure.KPA:
                     oPress = pressIn / 100.0 + 1.01325;
                     break;
                 case UOMPressure.MPA_A:
                     oPress = pressIn / 0.1;
                     break;
                 case UOMPressure.MPA_G:
+                case UOMPressure.MPA:
                     oPress = pressIn / 0.1 + 1.01325;
                     break;
                 case UOMPressure.KGCM2_A:
                     oPress = pressIn / 1.01972;
                     break;
                 case UOMPressure.KGCM2_G:
+                case UOMPressure.KGCM2:
                     oPress = pressIn / 1.01972 + 1.01325;
                     break;
                 case UOMPressure.PSI_A:
                     oPress = pressIn / 14.5038;
                     break;
                 case UOMPressure.PSI_G:
+                case UOMPressure.PSI:
                     oPress = pressIn / 14.5038 + 1.01325;
                     break;
                 default:
@@ -523,36 +529,42 @@ namespace AlsaRel
                     press = oPress;
                     break;
                 case UOMPressure.BAR_G:
+                case UOMPressure.BAR:
                     press = oPress - 1.01325;
                     break;
                 case UOMPressure.KGFCM2_A:
                     press = oPress * 1.01972;
                     break;
                 case UOMPressure.KGFCM2_G:
+                case UOMPressure.KGFCM2:
                     press = (oPress - 1.01325) * 1.01972;
                     break;
                 case UOMPressure.KPA_A:
                     press = oPress * 100.0;
                     break;
                 case UOMPressure.KPA_G:
+                case UOMPressure.KPA:
                     press = (oPress - 1.01325) * 100.0;
                     break;
                 case UOMPressure.MPA_A:
                     press = oPress * 0.1;
                     break;
                 case UOMPressure.MPA_G:
+                case UOMPressure.MPA:
                     press = (oPress - 1.01325) * 0.1;
                     break;
                 case UOMPressure.KGCM2_A:
                     press = oPress * 1.01972;
                     break;
                 case UOMPressure.KGCM2_G:
+                case UOMPressure.KGCM2:
                     press = (oPress - 1.01325) * 1.01972;
                     break;
                 case UOMPressure.PSI_A:
                     press = oPress * 14.5038;
                     break;
                 case UOMPressure.PSI_G:
+                case UOMPressure.PSI:
                     press = (oPress - 1.01325) * 14.5038;
                     break;
                 default:

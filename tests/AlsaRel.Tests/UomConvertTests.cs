@@ -36,7 +36,11 @@ public class UomConvertTests
     public void Temperature() => Assert.Equal(212.0, Ok((ref double r) => s.ConvertTemperature(100, "degC", "degF", ref r)), 6);
 
     [Fact]
-    public void Pressure() => Assert.Equal(159.73398, Ok((ref double r) => s.ConvertPressure(10, "barg", "psia", ref r)), 4);
+    public void Pressure()
+    {
+        Assert.Equal(159.73398, Ok((ref double r) => s.ConvertPressure(10, "barg", "psia", ref r)), 4);
+        Assert.Equal(14.5038, Ok((ref double r) => s.ConvertPressure(1, "bar", "psi", ref r)), 4);
+    }
 
     [Fact]
     public void Density() => Assert.Equal(16.0185, e.ConvertDensity(1, UOMDensity.LB_FT3, UOMDensity.KG_M3), 4);
@@ -120,7 +124,6 @@ public class UomConvertTests
         Assert.True(double.IsNaN(e.ConvertDensity(-1, UOMDensity.KG_M3, UOMDensity.LB_FT3)));
         Assert.False(s.ConvertTemperature(-300, "degC", "degF", ref r));
         Assert.False(s.ConvertPressure(-2, "barg", "bara", ref r));
-        Assert.False(s.ConvertPressure(1, "bar", "bara", ref r));
         Assert.False(s.ConvertLiquidFlowRate(1, "kg/s", 800, "kg/m3", "acfm", ref r));
         Assert.False(s.ConvertGasFlowRate(1, "kg/s", 1.2, "kg/m3", 15, "degC", 10, "bara", -0.9, "acfh", ref r));
         Assert.Throws<ArgumentOutOfRangeException>(() => e.GaugePressureUnits(UOMPressure.BAR_G));
