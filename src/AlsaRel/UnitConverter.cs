@@ -405,44 +405,44 @@ namespace AlsaRel
             if (double.IsNaN(tempIn))
                 return double.NaN;
 
-            double oTemp;
+            double tempdegk;
             switch (uomIn)
             {
                 case UOMTemperature.DEG_K:
-                    oTemp = tempIn;
+                    tempdegk = tempIn;
                     break;
                 case UOMTemperature.DEG_C:
-                    oTemp = tempIn + 273.15;
+                    tempdegk = tempIn + 273.15;
                     break;
                 case UOMTemperature.DEG_R:
-                    oTemp = tempIn * 5d / 9d;
+                    tempdegk = tempIn * 5d / 9d;
                     break;
                 case UOMTemperature.DEG_F:
-                    oTemp = (tempIn + 459.67) * 5d / 9d;
+                    tempdegk = (tempIn + 459.67) * 5d / 9d;
                     break;
                 default:
-                    oTemp = double.NaN;
+                    tempdegk = double.NaN;
                     break;
             }
-            if (double.IsNaN(oTemp))
+            if (double.IsNaN(tempdegk))
                 return double.NaN;
-            if (oTemp < 0.0)
+            if (tempdegk < 0.0)
                 return double.NaN;
 
             double temp;
             switch (uomOut)
             {
                 case UOMTemperature.DEG_K:
-                    temp = oTemp;
+                    temp = tempdegk;
                     break;
                 case UOMTemperature.DEG_C:
-                    temp = oTemp - 273.15;
+                    temp = tempdegk - 273.15;
                     break;
                 case UOMTemperature.DEG_R:
-                    temp = oTemp * 9d / 5d;
+                    temp = tempdegk * 9d / 5d;
                     break;
                 case UOMTemperature.DEG_F:
-                    temp = oTemp * 9d / 5d - 459.67;
+                    temp = tempdegk * 9d / 5d - 459.67;
                     break;
                 default:
                     temp = double.NaN;
@@ -468,104 +468,104 @@ namespace AlsaRel
             if (double.IsNaN(pressIn))
                 return double.NaN;
 
-            double oPress;
+            double pressbara;
             switch (uomIn)
             {
                 case UOMPressure.BAR_A:
-                    oPress = pressIn;
+                    pressbara = pressIn;
                     break;
                 case UOMPressure.BAR_G:
                 case UOMPressure.BAR:
-                    oPress = pressIn + 1.01325;
+                    pressbara = pressIn + 1.01325;
                     break;
                 case UOMPressure.KGFCM2_A:
-                    oPress = pressIn / 1.01972;
+                    pressbara = pressIn / 1.01972;
                     break;
                 case UOMPressure.KGFCM2_G:
                 case UOMPressure.KGFCM2:
-                    oPress = pressIn / 1.01972 + 1.01325;
+                    pressbara = pressIn / 1.01972 + 1.01325;
                     break;
                 case UOMPressure.KPA_A:
-                    oPress = pressIn / 100.0;
+                    pressbara = pressIn / 100.0;
                     break;
                 case UOMPressure.KPA_G:
                 case UOMPressure.KPA:
-                    oPress = pressIn / 100.0 + 1.01325;
+                    pressbara = pressIn / 100.0 + 1.01325;
                     break;
                 case UOMPressure.MPA_A:
-                    oPress = pressIn / 0.1;
+                    pressbara = pressIn / 0.1;
                     break;
                 case UOMPressure.MPA_G:
                 case UOMPressure.MPA:
-                    oPress = pressIn / 0.1 + 1.01325;
+                    pressbara = pressIn / 0.1 + 1.01325;
                     break;
                 case UOMPressure.KGCM2_A:
-                    oPress = pressIn / 1.01972;
+                    pressbara = pressIn / 1.01972;
                     break;
                 case UOMPressure.KGCM2_G:
                 case UOMPressure.KGCM2:
-                    oPress = pressIn / 1.01972 + 1.01325;
+                    pressbara = pressIn / 1.01972 + 1.01325;
                     break;
                 case UOMPressure.PSI_A:
-                    oPress = pressIn / 14.5038;
+                    pressbara = pressIn / 14.5038;
                     break;
                 case UOMPressure.PSI_G:
                 case UOMPressure.PSI:
-                    oPress = pressIn / 14.5038 + 1.01325;
+                    pressbara = pressIn / 14.5038 + 1.01325;
                     break;
                 default:
-                    oPress = double.NaN;
+                    pressbara = double.NaN;
                     break;
             }
-            if (double.IsNaN(oPress))
+            if (double.IsNaN(pressbara))
                 return double.NaN;
-            if (oPress < 0.0)
+            if (pressbara < 0.0)
                 return double.NaN;
 
             double press;
             switch (uomOut)
             {
                 case UOMPressure.BAR_A:
-                    press = oPress;
+                    press = pressbara;
                     break;
                 case UOMPressure.BAR_G:
                 case UOMPressure.BAR:
-                    press = oPress - 1.01325;
+                    press = pressbara - 1.01325;
                     break;
                 case UOMPressure.KGFCM2_A:
-                    press = oPress * 1.01972;
+                    press = pressbara * 1.01972;
                     break;
                 case UOMPressure.KGFCM2_G:
                 case UOMPressure.KGFCM2:
-                    press = (oPress - 1.01325) * 1.01972;
+                    press = (pressbara - 1.01325) * 1.01972;
                     break;
                 case UOMPressure.KPA_A:
-                    press = oPress * 100.0;
+                    press = pressbara * 100.0;
                     break;
                 case UOMPressure.KPA_G:
                 case UOMPressure.KPA:
-                    press = (oPress - 1.01325) * 100.0;
+                    press = (pressbara - 1.01325) * 100.0;
                     break;
                 case UOMPressure.MPA_A:
-                    press = oPress * 0.1;
+                    press = pressbara * 0.1;
                     break;
                 case UOMPressure.MPA_G:
                 case UOMPressure.MPA:
-                    press = (oPress - 1.01325) * 0.1;
+                    press = (pressbara - 1.01325) * 0.1;
                     break;
                 case UOMPressure.KGCM2_A:
-                    press = oPress * 1.01972;
+                    press = pressbara * 1.01972;
                     break;
                 case UOMPressure.KGCM2_G:
                 case UOMPressure.KGCM2:
-                    press = (oPress - 1.01325) * 1.01972;
+                    press = (pressbara - 1.01325) * 1.01972;
                     break;
                 case UOMPressure.PSI_A:
-                    press = oPress * 14.5038;
+                    press = pressbara * 14.5038;
                     break;
                 case UOMPressure.PSI_G:
                 case UOMPressure.PSI:
-                    press = (oPress - 1.01325) * 14.5038;
+                    press = (pressbara - 1.01325) * 14.5038;
                     break;
                 default:
                     press = double.NaN;
@@ -593,28 +593,28 @@ namespace AlsaRel
             if (rhoIn < 0.0)
                 return double.NaN;
 
-            double ord;
+            double rhokgm3;
             switch (uomIn){
                 case UOMDensity.KG_M3:
-                    ord = rhoIn;
+                    rhokgm3 = rhoIn;
                     break;
                 case UOMDensity.LB_FT3:
-                    ord = rhoIn / 0.062428;
+                    rhokgm3 = rhoIn / 0.062428;
                     break;
                 default:
-                    ord = double.NaN;
+                    rhokgm3 = double.NaN;
                     break;
             }
-            if (double.IsNaN(ord))
+            if (double.IsNaN(rhokgm3))
                 return double.NaN;
 
             double rho;
             switch (uomOut){
                 case UOMDensity.KG_M3:
-                    rho = ord;
+                    rho = rhokgm3;
                     break;
                 case UOMDensity.LB_FT3:
-                    rho = ord * 0.062428;
+                    rho = rhokgm3 * 0.062428;
                     break;
                 default:
                     rho = double.NaN;
@@ -663,40 +663,40 @@ namespace AlsaRel
             if (hIn < 0.0)
                 return double.NaN;
 
-            double oH;
+            double hkjkg;
             switch (uomIn){
                 case UOMEnthalpy.KJ_KG:
-                    oH = hIn;
+                    hkjkg = hIn;
                     break;
                 case UOMEnthalpy.BTU_LB:
-                    oH = hIn * 2.326;
+                    hkjkg = hIn * 2.326;
                     break;
                 case UOMEnthalpy.KCAL_KG:
-                    oH = hIn * 4.1868;
+                    hkjkg = hIn * 4.1868;
                     break;
                 case UOMEnthalpy.LBF_LB:
-                    oH = hIn * 0.00298907;
+                    hkjkg = hIn * 0.00298907;
                     break;
                 default:
-                    oH = double.NaN;
+                    hkjkg = double.NaN;
                     break;
             }
-            if (double.IsNaN(oH))
+            if (double.IsNaN(hkjkg))
                 return double.NaN;
 
             double h;
             switch (uomOut){
                 case UOMEnthalpy.KJ_KG:
-                    h = oH;
+                    h = hkjkg;
                     break;
                 case UOMEnthalpy.BTU_LB:
-                    h = oH * 0.429923;
+                    h = hkjkg * 0.429923;
                     break;
                 case UOMEnthalpy.KCAL_KG:
-                    h = oH * 0.238846;
+                    h = hkjkg * 0.238846;
                     break;
                 case UOMEnthalpy.LBF_LB:
-                    h = oH * 334.553;
+                    h = hkjkg * 334.553;
                     break;
                 default:
                     h = double.NaN;
@@ -724,28 +724,28 @@ namespace AlsaRel
             if (svIn < 0.0)
                 return double.NaN;
 
-            double osv;
+            double svm3kg;
             switch (uomIn){
                 case UOMSpecVolume.M3_KG:
-                    osv = svIn;
+                    svm3kg = svIn;
                     break;
                 case UOMSpecVolume.FT3_LB:
-                    osv = svIn / 16.0185;
+                    svm3kg = svIn / 16.0185;
                     break;
                 default:
-                    osv = double.NaN;
+                    svm3kg = double.NaN;
                     break;
             }
-            if (double.IsNaN(osv))
+            if (double.IsNaN(svm3kg))
                 return double.NaN;
 
             double sv;
             switch (uomOut){
                 case UOMSpecVolume.M3_KG:
-                    sv = osv;
+                    sv = svm3kg;
                     break;
                 case UOMSpecVolume.FT3_LB:
-                    sv = osv * 16.0185;
+                    sv = svm3kg * 16.0185;
                     break;
                 default:
                     sv = double.NaN;
